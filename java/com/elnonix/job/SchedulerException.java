@@ -1,0 +1,7 @@
+package com.elnonix.job;
+
+public class SchedulerException extends Exception {
+    public SchedulerException(String message) {
+        super(message);
+    }
+}
