@@ -67,25 +67,25 @@ namespace ElnoNix.Images {
 			return cb_load_Landroid_content_Context_Landroid_widget_ImageView_Lcom_elnonix_images_ImageRequestOptions_;
 		}
 
-		static void n_Load_Landroid_content_Context_Landroid_widget_ImageView_Lcom_elnonix_images_ImageRequestOptions_ (nint jnienv, nint native__this, nint native_p0, nint native_p1, nint native_p2)
+		static void n_Load_Landroid_content_Context_Landroid_widget_ImageView_Lcom_elnonix_images_ImageRequestOptions_ (nint jnienv, nint native__this, nint native_context, nint native_imageView, nint native_imageRequestOptions)
 		{
 			global::ElnoNix.Images.IImageLoader __this = global::Java.Lang.Object.GetObject<global::ElnoNix.Images.IImageLoader> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-			global::Android.Content.Context p0 = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_p0, JniHandleOwnership.DoNotTransfer)!;
-			global::Android.Widget.ImageView p1 = global::Java.Lang.Object.GetObject<global::Android.Widget.ImageView> (native_p1, JniHandleOwnership.DoNotTransfer)!;
-			global::ElnoNix.Images.ImageRequestOptions p2 = global::Java.Lang.Object.GetObject<global::ElnoNix.Images.ImageRequestOptions> (native_p2, JniHandleOwnership.DoNotTransfer)!;
-			__this.Load (p0, p1, p2);
+			global::Android.Content.Context context = global::Java.Lang.Object.GetObject<global::Android.Content.Context> (native_context, JniHandleOwnership.DoNotTransfer)!;
+			global::Android.Widget.ImageView imageView = global::Java.Lang.Object.GetObject<global::Android.Widget.ImageView> (native_imageView, JniHandleOwnership.DoNotTransfer)!;
+			global::ElnoNix.Images.ImageRequestOptions imageRequestOptions = global::Java.Lang.Object.GetObject<global::ElnoNix.Images.ImageRequestOptions> (native_imageRequestOptions, JniHandleOwnership.DoNotTransfer)!;
+			__this.Load (context, imageView, imageRequestOptions);
 		}
 #pragma warning restore 0169
 
 		IntPtr id_load_Landroid_content_Context_Landroid_widget_ImageView_Lcom_elnonix_images_ImageRequestOptions_;
-		public unsafe void Load (global::Android.Content.Context? p0, global::Android.Widget.ImageView? p1, global::ElnoNix.Images.ImageRequestOptions? p2)
+		public unsafe void Load (global::Android.Content.Context? context, global::Android.Widget.ImageView? imageView, global::ElnoNix.Images.ImageRequestOptions? imageRequestOptions)
 		{
 			if (id_load_Landroid_content_Context_Landroid_widget_ImageView_Lcom_elnonix_images_ImageRequestOptions_ == IntPtr.Zero)
 				id_load_Landroid_content_Context_Landroid_widget_ImageView_Lcom_elnonix_images_ImageRequestOptions_ = JNIEnv.GetMethodID (class_ref, "load", "(Landroid/content/Context;Landroid/widget/ImageView;Lcom/elnonix/images/ImageRequestOptions;)V");
 			JValue* __args = stackalloc JValue [3];
-			__args [0] = new JValue (p0 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p0).Handle);
-			__args [1] = new JValue (p1 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p1).Handle);
-			__args [2] = new JValue (p2 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p2).Handle);
+			__args [0] = new JValue (context == null ? IntPtr.Zero : ((global::Java.Lang.Object) context).Handle);
+			__args [1] = new JValue (imageView == null ? IntPtr.Zero : ((global::Java.Lang.Object) imageView).Handle);
+			__args [2] = new JValue (imageRequestOptions == null ? IntPtr.Zero : ((global::Java.Lang.Object) imageRequestOptions).Handle);
 			JNIEnv.CallVoidMethod  (((global::Java.Lang.Object) this).Handle, id_load_Landroid_content_Context_Landroid_widget_ImageView_Lcom_elnonix_images_ImageRequestOptions_, __args);
 		}
 
