@@ -192,11 +192,11 @@ namespace ElnoNix.Images {
 				return cb_setImageLoadedCallback_Lcom_elnonix_images_ImageLoader_ImageLoadedCallback_;
 			}
 
-			static IntPtr n_SetImageLoadedCallback_Lcom_elnonix_images_ImageLoader_ImageLoadedCallback_ (nint jnienv, nint native__this, nint native__callback)
+			static IntPtr n_SetImageLoadedCallback_Lcom_elnonix_images_ImageLoader_ImageLoadedCallback_ (nint jnienv, nint native__this, nint native_callback)
 			{
 				var __this = global::Java.Lang.Object.GetObject<ElnoNix.Images.ImageRequestOptions.Builder> (jnienv, native__this, JniHandleOwnership.DoNotTransfer)!;
-				var p0 = global::Java.Lang.Object.GetObject<global::ElnoNix.Images.IImageLoaderImageLoadedCallback> (native__callback, JniHandleOwnership.DoNotTransfer);
-				return JNIEnv.ToLocalJniHandle (__this.SetImageLoadedCallback (p0));
+				var callback = global::Java.Lang.Object.GetObject<global::ElnoNix.Images.IImageLoaderImageLoadedCallback> (native_callback, JniHandleOwnership.DoNotTransfer);
+				return JNIEnv.ToLocalJniHandle (__this.SetImageLoadedCallback (callback));
 			}
 #pragma warning restore 0169
 
